@@ -139,8 +139,8 @@ public sealed class PowerButton : UserControl
     }
 
     /// <summary>
-    /// Each call adds Title_Clicked and the three indicator handlers again without removing earlier
-    /// ones, so applying a theme twice runs a power action twice per click.
+    /// Each call takes Title_Clicked and the three indicator handlers off before adding them again,
+    /// so a press runs its power action once however often a theme is applied.
     /// </summary>
     public void ApplyTheme(Theme.ColorScheme scheme, bool isTransparent)
     {
@@ -154,6 +154,7 @@ public sealed class PowerButton : UserControl
             lblTitle.SetBackgroundColor(Color.Transparent);
             lblTitle.SetAccentColor(scheme.GetBaseColor());
             pbIndicator.BackColor = lblTitle.GetBackgroundColor();
+            lblTitle.RemoveClicked(new EventHandler<SenderEventArgs<MenuItemButton>>(Title_Clicked));
             lblTitle.AddClicked(new EventHandler<SenderEventArgs<MenuItemButton>>(Title_Clicked));
         }
         else
@@ -161,11 +162,15 @@ public sealed class PowerButton : UserControl
             lblTitle.SetHoverColor(renderer.ApplyTransparency(ControlPaint.Light(scheme.GetBaseColor()), 50));
             lblTitle.SetBackgroundColor(renderer.ApplyTransparency(ControlPaint.Light(scheme.GetBaseColor()), 100));
             lblTitle.SetAccentColor(renderer.ApplyTransparency(ControlPaint.Light(scheme.GetBaseColor()), 50));
+            lblTitle.RemoveClicked(new EventHandler<SenderEventArgs<MenuItemButton>>(Title_Clicked));
             lblTitle.AddClicked(new EventHandler<SenderEventArgs<MenuItemButton>>(Title_Clicked));
             pbIndicator.BackColor = renderer.ApplyTransparency(ControlPaint.Light(scheme.GetBaseColor()), 100);
         }
+        pbIndicator.MouseMove -= new MouseEventHandler(Indicator_MouseMove);
         pbIndicator.MouseMove += new MouseEventHandler(Indicator_MouseMove);
+        pbIndicator.MouseLeave -= new EventHandler(Indicator_MouseLeave);
         pbIndicator.MouseLeave += new EventHandler(Indicator_MouseLeave);
+        pbIndicator.MouseDown -= new MouseEventHandler(Indicator_MouseDown);
         pbIndicator.MouseDown += new MouseEventHandler(Indicator_MouseDown);
     }
 
