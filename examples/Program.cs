@@ -23,8 +23,9 @@ public static class Program
         ImageButton imageButton = new ImageButton();
         imageButton.Location = new Point(10, 45);
         imageButton.Size = new Size(32, 32);
-        imageButton.SetImages(MakeBitmap(Color.Orange), MakeBitmap(Color.Gold), MakeBitmap(Color.OrangeRed));
-        imageButton.SetHoverImage(MakeBitmap(Color.Gold));
+        Bitmap resting = MakeBitmap(Color.Gold);
+        imageButton.SetImages(MakeBitmap(Color.Orange), resting, MakeBitmap(Color.OrangeRed));
+        imageButton.SetHoverImage(resting);
         imageButton.ApplyTheme(scheme, false);
 
         MenuItemButton colourButton = new MenuItemButton(Color.Empty, Color.Empty, Color.Empty,
