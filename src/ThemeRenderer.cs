@@ -15,8 +15,9 @@ public sealed class ThemeRenderer
     }
 
     /// <summary>
-    /// Draws the text as MenuItemButton's label would: white, left-aligned after the 8-pixel
-    /// padding, vertically centred, in the button's font on a transparent image of the given size.
+    /// Draws the text as MenuItemButton's label would: white, left-aligned after the icon's place
+    /// (a square as wide as the image is high) and the 8-pixel padding, vertically centred,
+    /// in the button's font on a transparent image of the given size.
     /// </summary>
     public Image RenderTextImage(Size size, string text)
     {
@@ -27,7 +28,7 @@ public sealed class ThemeRenderer
         {
             format.Alignment = StringAlignment.Near;
             format.LineAlignment = StringAlignment.Center;
-            graphics.DrawString(text, font, Brushes.White, new RectangleF(8, 0, size.Width - 8, size.Height), format);
+            graphics.DrawString(text, font, Brushes.White, new RectangleF(size.Height + 8, 0, size.Width - size.Height - 8, size.Height), format);
         }
         return image;
     }

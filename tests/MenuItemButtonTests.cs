@@ -38,8 +38,9 @@ public sealed class MenuItemButtonTests
             Assert.Equal(string.Empty, button.GetText());
             Bitmap image = (Bitmap)button.BackgroundImage;
             Assert.Equal(button.Size, image.Size);
-            Assert.True(HasWhitePixel(image, 8, image.Width), "the title is drawn after the padding");
-            Assert.False(HasWhitePixel(image, 0, 8), "nothing is drawn in the padding");
+            int textStart = image.Height + 8;
+            Assert.True(HasWhitePixel(image, textStart, image.Width), "the title is drawn after the icon and the padding");
+            Assert.False(HasWhitePixel(image, 0, textStart), "nothing is drawn over the icon or in the padding");
             Mouse.Move(button);
             Assert.Same(image, button.BackgroundImage);
 
