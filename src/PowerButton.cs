@@ -35,6 +35,7 @@ public sealed class PowerButton : UserControl
         // Only the last item added, shutdown, is made bold.
         powerMenu.Items[powerMenu.Items.Count - 1].Font = new Font("Segoe UI", 9F, FontStyle.Bold);
         powerMenu.ItemClicked += new ToolStripItemClickedEventHandler(Off_Click);
+        components.Add(powerMenu);
         // Overrides the 8-pixel text padding set in InitializeComponent, so the label ends up with
         // 4.
         lblTitle.SetTextPadding(new Padding(4, 0, 0, 0));
@@ -44,12 +45,19 @@ public sealed class PowerButton : UserControl
     #region Overrided Methods
     protected override void Dispose(bool disposing)
     {
-        if (disposing && components != null) components.Dispose();
+        if (disposing && components != null)
+        {
+            // The menu's bold font is the shutdown item's own; the menu does not dispose it.
+            powerMenu.Items[2].Font.Dispose();
+            components.Dispose();
+            components = null;
+        }
         base.Dispose(disposing);
     }
 
     private void InitializeComponent()
     {
+        this.components = new Container();
         this.pbIndicator = new PictureBox();
         this.lblTitle = new MenuItemButton();
         ((System.ComponentModel.ISupportInitialize)(this.pbIndicator)).BeginInit();
