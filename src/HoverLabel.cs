@@ -43,7 +43,7 @@ public sealed class HoverLabel : Label
         this.Size = new Size(101, 27);
         this.Text = "Apps and features";
         this.MouseDown += new System.Windows.Forms.MouseEventHandler(Clicking);
-        this.MouseLeave += new System.EventHandler(UnClicked);
+        this.MouseLeave += new System.EventHandler(Leaving);
         this.MouseMove += new MouseEventHandler(Hovering);
         ResumeLayout(false);
     } 
@@ -67,7 +67,7 @@ public sealed class HoverLabel : Label
         BackColor = hoverColor;
     }
 
-    private void UnClicked(object sender, EventArgs e)
+    private void Leaving(object sender, EventArgs e)
     {
         BackColor = backgroundColor;
     }

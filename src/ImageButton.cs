@@ -40,7 +40,7 @@ public sealed class ImageButton : PictureBox
         ((System.ComponentModel.ISupportInitialize)(this)).BeginInit();
         this.SuspendLayout();
         this.MouseDown += new MouseEventHandler(this.Clicking);
-        this.MouseLeave += new System.EventHandler(this.UnClicked);
+        this.MouseLeave += new System.EventHandler(this.Leaving);
         this.MouseMove += new MouseEventHandler(this.Hovering);
         ((System.ComponentModel.ISupportInitialize)(this)).EndInit();
         this.ResumeLayout(false);
@@ -87,7 +87,7 @@ public sealed class ImageButton : PictureBox
         if (normalImage != null)
             Image = normalImage;
     }
-    private void UnClicked(object sender, System.EventArgs e)
+    private void Leaving(object sender, System.EventArgs e)
     {
         BackColor = backgroundColor;
         // As in MenuItemButton, hoverImage is the resting image shown after the pointer leaves.
