@@ -25,8 +25,8 @@ public sealed class PowerButton : UserControl
     {
         InitializeComponent();
         powerMenu.Items.Add(StringResources.Get(1871772721));
-        // Each menu item carries its PowerAction in Tag; Off_Click casts Tag back, so every added
-        // item must have one or the cast throws.
+        // Each menu item carries its PowerAction in Tag; PowerMenu_ItemClicked casts Tag back, so
+        // every added item must have one or the cast throws.
         powerMenu.Items[powerMenu.Items.Count - 1].Tag = PowerController.PowerAction.Log_off;
         powerMenu.Items.Add(StringResources.Get(1871772871));
         powerMenu.Items[powerMenu.Items.Count - 1].Tag = PowerController.PowerAction.Restart;
@@ -34,7 +34,7 @@ public sealed class PowerButton : UserControl
         powerMenu.Items[powerMenu.Items.Count - 1].Tag = PowerController.PowerAction.Shutdown;
         // Only the last item added, shutdown, is made bold.
         powerMenu.Items[powerMenu.Items.Count - 1].Font = new Font("Segoe UI", 9F, FontStyle.Bold);
-        powerMenu.ItemClicked += new ToolStripItemClickedEventHandler(Off_Click);
+        powerMenu.ItemClicked += new ToolStripItemClickedEventHandler(PowerMenu_ItemClicked);
         components.Add(powerMenu);
         // Overrides the 8-pixel text padding set in InitializeComponent, so the label ends up with
         // 4.
@@ -63,7 +63,7 @@ public sealed class PowerButton : UserControl
         ((System.ComponentModel.ISupportInitialize)(this.pbIndicator)).BeginInit();
         this.SuspendLayout();
         // 
-        // indicatorPicBox
+        // pbIndicator
         // 
         this.pbIndicator.Dock = DockStyle.Right;
         this.pbIndicator.Image = Resources2.GetBitmap5();
@@ -94,7 +94,7 @@ public sealed class PowerButton : UserControl
         this.lblTitle.SetText(StringResources.Get(1871765786));
         this.lblTitle.SetTextPadding(new Padding(8, 0, 0, 0));
         // 
-        // UserControlTile
+        // PowerButton
         // 
         this.AutoScaleDimensions = new SizeF(6F, 13F);
         this.AutoScaleMode = AutoScaleMode.Font;
@@ -194,7 +194,7 @@ public sealed class PowerButton : UserControl
     #endregion
 
     #region EventHandlers
-    private void Off_Click(object sender, ToolStripItemClickedEventArgs e)
+    private void PowerMenu_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
     {
         // Tag is unboxed straight to PowerAction; an item without an enum tag throws here.
         PowerController.Execute((PowerController.PowerAction)e.ClickedItem.Tag);
