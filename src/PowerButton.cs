@@ -66,7 +66,7 @@ public sealed class PowerButton : UserControl
         // pbIndicator
         // 
         this.pbIndicator.Dock = DockStyle.Right;
-        this.pbIndicator.Image = Resources2.GetBitmap5();
+        this.pbIndicator.Image = Resources2.GetIndicatorBitmap();
         this.pbIndicator.Location = new Point(91, 0);
         this.pbIndicator.Name = "indicatorPicBox";
         this.pbIndicator.Size = new Size(22, 22);

@@ -57,7 +57,7 @@ internal sealed class Resources2 {
         return ((System.Drawing.Bitmap)(obj));
     }
     
-    internal static System.Drawing.Bitmap GetBitmap5() {
+    internal static System.Drawing.Bitmap GetIndicatorBitmap() {
         object obj = GetResourceManager().GetObject(StringResources.Decrypt(1871764998), resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
