@@ -47,10 +47,12 @@ public sealed class PowerButton : UserControl
     {
         if (disposing && components != null)
         {
-            // The menu's bold font is the shutdown item's own; the menu does not dispose it.
-            powerMenu.Items[2].Font.Dispose();
+            // The menu's bold font is the shutdown item's own; the menu does not dispose it, but
+            // still measures the item's text with it while disposing, so it goes last.
+            Font boldFont = powerMenu.Items[2].Font;
             components.Dispose();
             components = null;
+            boldFont.Dispose();
         }
         base.Dispose(disposing);
     }
